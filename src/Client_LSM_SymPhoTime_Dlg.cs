@@ -4,6 +4,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Threading;
+using System.Text;
+using System.Globalization;
 
 using System.Runtime.InteropServices;
 
@@ -1790,19 +1792,394 @@ namespace Client_w_Stress
             }//if
 
 
-            //! Measurement-ResultMemo :
+            //! Measurement-ResultMemo (posted by Module1's callbacks on the library's thread) :
 
-            if (bSyncResultMemo)
+            lock (this)
             {
-                memoResults.AppendText(strResultMemo);
-                memoResults.SelectionStart = memoResults.Text.Length + 1; // called all the time to keep view on last char 
+                if (bSyncResultMemo)
+                {
+                    memoResults.AppendText(strResultMemo);
+                    memoResults.SelectionStart = memoResults.Text.Length + 1; // called all the time to keep view on last char 
 
-                bSyncResultMemo = false;
-            }//if
+                    bSyncResultMemo = false;
+                }//if
+            }//lock
 
             tmrSynchronize.Enabled = bEntryActive;
 
         }//tmrSynchronize_Tick
+
+
+
+
+
+
+
+        /// <summary>
+        /// Binds the library (not found : error and close; a function missing : go on only if the
+        /// user wants), shows its version and the server's state, takes over the status texts,
+        /// assigns the log file and selects an item in each drop-down list.
+        /// </summary>
+        private void Client_LSM_SymPhoTime_Dlg_Load(object sender, EventArgs e)
+        {
+            StringBuilder sbText = new StringBuilder(Module1.iTextLen);
+            int iResult;
+
+
+            //! load and bind the library :
+
+            iResult = Module1.Init();
+            if (iResult == Module1.iINIT_DLL_NOT_FOUND)
+            {
+                MessageBox.Show("The library " + Module1.strDLLName + " was not found.",
+                                Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                Close();
+                return;
+            }//if
+
+            if (   (iResult == Module1.iINIT_FUNCTION_MISSING)
+                && (DialogResult.Yes != MessageBox.Show("Missing in " + Module1.strDLLName + ":" + Module1.strMissingFunctions
+                                                        + System.Environment.NewLine + "Go on anyway?",
+                                                        Text, MessageBoxButtons.YesNo, MessageBoxIcon.Warning))
+               )
+            {
+                Close();
+                return;
+            }//if
+
+
+            //! library version :
+
+            lblDLLVersion.Text = (0 == Module1.SPT_RI_GetLibraryVersion(sbText)) ? sbText.ToString() : "???";
+
+
+            //! status texts :
+
+            Module1.SPT_RI_GetStatusText(Module1.iSPT_RI_STATUS_UNKNOWN, sbText);
+            strSPT_RI_STATUS_UNKNOWN = sbText.ToString();
+            Module1.SPT_RI_GetStatusText(Module1.iSPT_RI_STATUS_IDLE, sbText);
+            strSPT_RI_STATUS_IDLE = sbText.ToString();
+            Module1.SPT_RI_GetStatusText(Module1.iSPT_RI_STATUS_MEAS_RUNNING, sbText);
+            strSPT_RI_STATUS_MEAS_RUNNING = sbText.ToString();
+            Module1.SPT_RI_GetStatusText(Module1.iSPT_RI_STATUS_MEAS_TERMINATING, sbText);
+            strSPT_RI_STATUS_MEAS_TERMINATING = sbText.ToString();
+
+
+            //! log file :
+
+            if (!String.IsNullOrEmpty(strLogFileName))
+            {
+                iResult = Module1.SPT_RI_AssignLogFile(strLogFileName);
+                if (iResult != 0)
+                    MessageBox.Show("The log file " + strLogFileName + " can't be assigned :"
+                                    + System.Environment.NewLine + Module1.strGetErrorText(iResult),
+                                    Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }//if
+
+
+            //! state :
+
+            edtState.Text = Module1.strGetState();
+
+
+            //! drop-down lists :
+
+            cbxResolUnit.SelectedIndex = 1;         // µm
+            cbxTimePerPixelUnit.SelectedIndex = 1;  // µs
+            cbxTimePerImageUnit.SelectedIndex = 0;  // s
+            cbxStopReason.SelectedIndex = 0;        // finished - iOnStopSendStopReasonIdx follows
+            cbxPulsePattern.SelectedIndex = 0;      // Standard
+
+            bLoaded = true;
+
+        }//Client_LSM_SymPhoTime_Dlg_Load
+
+
+
+
+
+
+
+        private void btnInitConnection_Click(object sender, EventArgs e)
+        {
+            StringBuilder sbServerVersion = new StringBuilder(Module1.iTextLen);
+            int iResult;
+
+            iResult = Module1.SPT_RI_Initialize(lblIPAdress.Text, (int)sedtPort.Value, sbServerVersion);
+            if (iResult == 0)
+            {
+                edtState.Text = Module1.strGetState();
+                lblSPTVersion.Text = (sbServerVersion.Length > 0) ? sbServerVersion.ToString() : "???";
+            }//if
+
+            memoResults.AppendText(System.Environment.NewLine + "Init Connection to " + lblIPAdress.Text + ":" + sedtPort.Value
+                                   + " : " + Module1.strGetErrorText(iResult));
+
+        }//btnInitConnection_Click
+
+
+
+
+
+
+
+        /// <summary>
+        /// The timer is off while the library is asked. It is on again before a changed state is
+        /// shown, so that edtState_TextChanged decides on polling.
+        /// </summary>
+        private void tmrStatusPoll_Tick(object sender, EventArgs e)
+        {
+            tmrStatusPoll.Enabled = false;
+
+            String strState = Module1.strGetState();
+
+            tmrStatusPoll.Enabled = true;
+            if (edtState.Text != strState)
+                edtState.Text = strState;
+
+        }//tmrStatusPoll_Tick
+
+
+
+
+
+
+
+        private void btnToggleLogWin_Click(object sender, EventArgs e)
+        {
+            int iResult;
+
+            if ("0".Equals(btnToggleLogWin.Tag))
+            {
+                //! show :
+                iResult = Module1.SPT_RI_ShowLogWindow();
+                if (iResult == 0)
+                {
+                    btnToggleLogWin.Tag = "1";
+                    btnToggleLogWin.Text = "Hide &Log-Window";
+                }//if
+                memoResults.AppendText(System.Environment.NewLine + "Show Log-Window : " + Module1.strGetErrorText(iResult));
+            }
+            else
+            {
+                //! hide :
+                iResult = Module1.SPT_RI_HideLogWindow();
+                if (iResult == 0)
+                {
+                    btnToggleLogWin.Tag = "0";
+                    btnToggleLogWin.Text = "Show &Log-Window";
+                }//if
+                memoResults.AppendText(System.Environment.NewLine + "Hide Log-Window : " + Module1.strGetErrorText(iResult));
+            }//if
+
+        }//btnToggleLogWin_Click
+
+
+
+
+
+
+
+        /// <summary>
+        /// Sends the checked optional values, then requests an image scan or a point measurement with
+        /// Module1's feedback callbacks. Each value and result goes to the memo.
+        /// </summary>
+        private void btnStartMeas_Click(object sender, EventArgs e)
+        {
+            int iResult;
+            int bRecord = chkTestMeas.Checked ? 0 : 1;
+
+            //! user's value - until a timer or the feedback stops :
+            iStopFired = 0;
+
+
+            //! optional values :
+
+            if (rbtnImageScan.Checked)
+            {
+                if (chkTimePerPixel.Checked)
+                    SendOptional("TimePerPixel", -1, dToSI(sedtTimePerPixel.Value, cbxTimePerPixelUnit));
+                if (chkTimePerImage.Checked)
+                    SendOptional("TimePerImage", -1, dToSI(sedtTimePerImage.Value, cbxTimePerImageUnit));
+            }//if
+
+            if (chkFilename.Checked)
+                SendOptional("Filename", -1, edtFilename.Text);
+            if (chkGroupname.Checked)
+                SendOptional("Groupname", -1, edtGroupname.Text);
+            if (chkComment.Checked)
+                SendOptional("Comment", -1, edtComment.Text);
+
+            if (chkLaserInfos.Checked)
+            {
+                CheckBox[] achkLaserOn = { chkLaserOn1, chkLaserOn2, chkLaserOn3, chkLaserOn4,
+                                           chkLaserOn5, chkLaserOn6, chkLaserOn7, chkLaserOn8 };
+                NumericUpDown[] asedtLaserIntensity = { sedtLaserIntensity1, sedtLaserIntensity2, sedtLaserIntensity3, sedtLaserIntensity4,
+                                                        sedtLaserIntensity5, sedtLaserIntensity6, sedtLaserIntensity7, sedtLaserIntensity8 };
+
+                for (int i = 0; i < achkLaserOn.Length; i++)
+                {
+                    SendOptional("LaserOn", i, achkLaserOn[i].Checked ? 1 : 0);
+                    SendOptional("LaserIntensity", i, (double)asedtLaserIntensity[i].Value);
+                }//for
+
+                SendOptional("RepetitionRate", -1, (double)sedtRepetitionRate.Value * 1e6); // MHz -> Hz
+                SendOptional("PulsePattern", -1, cbxPulsePattern.SelectedIndex);
+            }//if
+
+
+            //! request :
+
+            if (rbtnImageScan.Checked)
+            {
+                double dResolution = dToSI(sedtResol.Value, cbxResolUnit);
+
+                iResult = Module1.SPT_RI_RequestImageScan(bRecord, (int)sedtPixX.Value, (int)sedtPixY.Value, dResolution,
+                                                          rbtnBiDirectional.Checked ? 1 : 0,
+                                                          Module1.cbFeedbackValue, Module1.cbFeedbackAnswer);
+                memoResults.AppendText(System.Environment.NewLine + "Image scan request (record " + bRecord + ", "
+                                       + sedtPixX.Value + " x " + sedtPixY.Value + ", "
+                                       + dResolution.ToString(CultureInfo.InvariantCulture) + " m, "
+                                       + (rbtnBiDirectional.Checked ? "bidirectional" : "monodirectional") + ") : "
+                                       + Module1.strGetErrorText(iResult));
+            }
+            else
+            {
+                iResult = Module1.SPT_RI_RequestPointMeas(bRecord, Module1.cbFeedbackValue, Module1.cbFeedbackAnswer);
+                memoResults.AppendText(System.Environment.NewLine + "Point measurement request (record " + bRecord + ") : "
+                                       + Module1.strGetErrorText(iResult));
+            }//if
+
+
+            if (iResult == 0)
+            {
+                if (chkAutoStop.Checked)
+                {
+                    tmrAutoStop.Interval = (int)sedtAutoStopTime.Value * 1000; // ms
+                    tmrAutoStop.Enabled = true;
+                    ShowAndLog("Auto-Stop armed for " + sedtAutoStopTime.Value + " s");
+                }//if
+
+                tmrSynchronize.Enabled = true;
+            }//if
+
+            //! poll now, so that even a short run is seen :
+            tmrStatusPoll_Tick(sender, e);
+
+        }//btnStartMeas_Click
+
+
+
+
+
+
+
+        /// <summary>
+        /// Stops the run by the user (iStopFired 0), by the feedback (1 - the server has already
+        /// ended it) or by the auto-stop timer (2). After an automatic stop, with "Restart after
+        /// Stop" checked, the next run starts.
+        /// </summary>
+        private void btnStopMeas_Click(object sender, EventArgs e)
+        {
+            tmrAutoStop.Enabled = false;
+            tmrSynchronize.Enabled = false;
+
+            ShowAndLog("Measurement stopped by " + new String[] { "user", "feedback", "timer" }[iStopFired]);
+
+            if (iStopFired != 1)
+            {
+                int iResult = Module1.SPT_RI_StopMeasurement();
+                memoResults.AppendText(System.Environment.NewLine + "Stop request : " + Module1.strGetErrorText(iResult));
+            }//if
+
+            //! one last time, so no line is lost :
+            tmrSynchronize_Tick(sender, e);
+
+            //! poll once :
+            tmrStatusPoll_Tick(sender, e);
+
+            //! stress loop :
+            if (chkRestart.Checked && btnStartMeas.Enabled && (iStopFired != 0))
+                btnStartMeas_Click(sender, e);
+
+        }//btnStopMeas_Click
+
+
+
+
+
+
+
+        private void tmrAutoStop_Tick(object sender, EventArgs e)
+        {
+            tmrAutoStop.Enabled = false;
+
+            ShowAndLog("Auto-Stop timer fired after " + tmrAutoStop.Interval + " ms");
+
+            if (btnStopMeas.Enabled)
+            {
+                iStopFired = 2;
+                btnStopMeas_Click(sender, e);
+            }
+            else
+            {
+                ShowAndLog("Auto-Stop : the measurement had already stopped");
+            }//if
+
+        }//tmrAutoStop_Tick
+
+
+
+
+
+
+
+        //! to the memo and the library's log :
+        private void ShowAndLog(String strLine)
+        {
+            memoResults.AppendText(System.Environment.NewLine + strLine);
+            Module1.SPT_RI_AddToLog(strLine);
+
+        }//ShowAndLog
+
+
+        //! one optional value (String, int or double; iIdx -1 : no array) to the library, name, value and result to the memo :
+        private void SendOptional(String strName, int iIdx, object oValue)
+        {
+            int iResult;
+
+            if (oValue is String)
+                iResult = Module1.SPT_RI_SetOptionalString(strName, (String)oValue);
+            else if (oValue is int)
+                iResult = Module1.SPT_RI_SetOptionalInt(strName, iIdx, (int)oValue);
+            else
+                iResult = Module1.SPT_RI_SetOptionalFloat(strName, iIdx, (double)oValue);
+
+            memoResults.AppendText(System.Environment.NewLine + "  " + strName + ((iIdx < 0) ? "" : "[" + iIdx + "]")
+                                   + " = " + Convert.ToString(oValue, CultureInfo.InvariantCulture)
+                                   + " : " + Module1.strGetErrorText(iResult));
+
+        }//SendOptional
+
+
+        //! value in the combo's unit to SI (metres, seconds) - prefix m : milli, µ : micro, n : nano :
+        private static double dToSI(decimal dValue, ComboBox cbxUnit)
+        {
+            double dFactor = 1.0;
+
+            if (((String)cbxUnit.SelectedItem).Length == 2)
+            {
+                switch (((String)cbxUnit.SelectedItem)[0])
+                {
+                    case 'm': dFactor = 1e-3; break;
+                    case 'µ': dFactor = 1e-6; break;
+                    case 'n': dFactor = 1e-9; break;
+                }//switch
+            }//if
+
+            return (double)dValue * dFactor;
+
+        }//dToSI
 
 
 
