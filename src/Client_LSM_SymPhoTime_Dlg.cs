@@ -1945,32 +1945,22 @@ namespace Client_w_Stress
 
 
 
+        /// <summary>
+        /// Tag "0" : the library's log window is hidden - show it; Tag "1" : hide it.
+        /// </summary>
         private void btnToggleLogWin_Click(object sender, EventArgs e)
         {
-            int iResult;
+            bool bShow = "0".Equals(btnToggleLogWin.Tag);
+            String strAction = bShow ? "Show" : "Hide";
 
-            if ("0".Equals(btnToggleLogWin.Tag))
+            int iResult = bShow ? Module1.SPT_RI_ShowLogWindow() : Module1.SPT_RI_HideLogWindow();
+            if (iResult == 0)
             {
-                //! show :
-                iResult = Module1.SPT_RI_ShowLogWindow();
-                if (iResult == 0)
-                {
-                    btnToggleLogWin.Tag = "1";
-                    btnToggleLogWin.Text = "Hide &Log-Window";
-                }//if
-                memoResults.AppendText(System.Environment.NewLine + "Show Log-Window : " + Module1.strGetErrorText(iResult));
-            }
-            else
-            {
-                //! hide :
-                iResult = Module1.SPT_RI_HideLogWindow();
-                if (iResult == 0)
-                {
-                    btnToggleLogWin.Tag = "0";
-                    btnToggleLogWin.Text = "Show &Log-Window";
-                }//if
-                memoResults.AppendText(System.Environment.NewLine + "Hide Log-Window : " + Module1.strGetErrorText(iResult));
+                btnToggleLogWin.Tag = bShow ? "1" : "0";
+                btnToggleLogWin.Text = (bShow ? "Hide" : "Show") + " &Log-Window";
             }//if
+
+            memoResults.AppendText(System.Environment.NewLine + strAction + " Log-Window : " + Module1.strGetErrorText(iResult));
 
         }//btnToggleLogWin_Click
 
