@@ -4,5 +4,6 @@
 set -e
 cd "$(dirname "$0")"
 dotnet build tests/Client_w_Stress.Tests.csproj -nologo -v q
-mono "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
+packages=$(dotnet nuget locals global-packages -l | sed "s/^global-packages: //")
+mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
      tests/bin/Debug/net48/Client_w_Stress.Tests.dll -noshadow

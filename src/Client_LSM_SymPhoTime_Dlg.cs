@@ -1792,9 +1792,9 @@ namespace Client_w_Stress
             }//if
 
 
-            //! Measurement-ResultMemo (posted by Module1's callbacks on the library's thread) :
+            //! Measurement-ResultMemo :
 
-            lock (this)
+            lock (this) // Module1's callbacks post on the library's thread
             {
                 if (bSyncResultMemo)
                 {
