@@ -2155,17 +2155,14 @@ namespace Client_w_Stress
         //! value in the combo's unit to SI (metres, seconds) - prefix m : milli, µ : micro, n : nano :
         private static double dToSI(decimal dValue, ComboBox cbxUnit)
         {
-            double dFactor = 1.0;
+            double dFactor = 1.0; // "s"
 
-            if (((String)cbxUnit.SelectedItem).Length == 2)
+            switch (((String)cbxUnit.SelectedItem)[0])
             {
-                switch (((String)cbxUnit.SelectedItem)[0])
-                {
-                    case 'm': dFactor = 1e-3; break;
-                    case 'µ': dFactor = 1e-6; break;
-                    case 'n': dFactor = 1e-9; break;
-                }//switch
-            }//if
+                case 'm': dFactor = 1e-3; break;
+                case 'µ': dFactor = 1e-6; break;
+                case 'n': dFactor = 1e-9; break;
+            }//switch
 
             return (double)dValue * dFactor;
 
