@@ -1462,8 +1462,8 @@ namespace Client_w_Stress
         /// <summary>
         /// Runs on both transitions of the local/other pair. Switching to local packs the four
         /// octet fields into iLastNonLocalIP. Switching away unpacks that value back into the
-        /// fields and the label. Each field must then hold text that Byte.Parse accepts (0 to 255),
-        /// or the switch to local throws.
+        /// fields and the label. A field that holds no number from 0 to 255 (text pasted through the
+        /// context menu) is stored as 0.
         /// </summary>
         private protected void rbtnLocal_CheckedChanged(object sender, EventArgs e)
         {
@@ -1475,10 +1475,15 @@ namespace Client_w_Stress
             if (bLocal)
             {
                 // store :
-                iLastNonLocalIP = (   (Byte.Parse(edtIPAdrFld1.Text) << 24)
-                                    + (Byte.Parse(edtIPAdrFld2.Text) << 16)
-                                    + (Byte.Parse(edtIPAdrFld3.Text) << 8)
-                                    + Byte.Parse(edtIPAdrFld4.Text)
+                Byte byFld1, byFld2, byFld3, byFld4;
+                Byte.TryParse(edtIPAdrFld1.Text, out byFld1);
+                Byte.TryParse(edtIPAdrFld2.Text, out byFld2);
+                Byte.TryParse(edtIPAdrFld3.Text, out byFld3);
+                Byte.TryParse(edtIPAdrFld4.Text, out byFld4);
+                iLastNonLocalIP = (   (byFld1 << 24)
+                                    + (byFld2 << 16)
+                                    + (byFld3 << 8)
+                                    + byFld4
                                   );
 
                 lblIPAdress.Text = "127.0.0.1";
@@ -1555,7 +1560,8 @@ namespace Client_w_Stress
         /// <summary>
         /// Normalises the text after an allowed key. Leading zeros are trimmed ("007" becomes "7"),
         /// an empty field becomes "0", and values above 255 are clamped ("300" becomes "255").
-        /// MaxLength 3 keeps the text at or below 999, so Int16.Parse cannot overflow.
+        /// MaxLength 3 keeps the text at or below 999, so Int16 cannot overflow; text that is no
+        /// number (pasted through the context menu) is left as it is.
         /// </summary>
         private void edtIPAdrFld_KeyUp(object sender, KeyEventArgs e)
         {
@@ -1584,7 +1590,8 @@ namespace Client_w_Stress
 
                 // upper bound :
 
-                int iVal = Int16.Parse(edtThis.Text);
+                Int16 iVal;
+                Int16.TryParse(edtThis.Text, out iVal);
                 if (255 < iVal)
                 {
                     edtThis.Text = "255";
@@ -1592,10 +1599,10 @@ namespace Client_w_Stress
                 }//if
 
 
-                // With three digits, one character is selected, so the next digit replaces it
-                // instead of being refused by MaxLength.
+                // With three digits, one character is selected (the last one while the caret is at
+                // the end), so the next digit replaces it instead of being refused by MaxLength.
                 if (3 == edtThis.Text.Length)
-                    edtThis.SelectionLength = 1;
+                    edtThis.Select(Math.Min(edtThis.SelectionStart, 2), 1);
 
             }//if
 

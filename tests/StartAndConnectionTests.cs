@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Client_w_Stress;
@@ -80,6 +81,15 @@ namespace Client_w_Stress.Tests
 
                 Assert.Contains("Init Connection to 127.0.0.1:" + DialogSession.iServerPort + " : no error", ses.Memo);
                 Assert.True(ses.Find<Button>("btnStartMeas").Enabled);
+
+                //! text pasted through the context menu (no key filter), a key, local and back : stored as 0 :
+                TextBox edtFld4 = ses.Find<TextBox>("edtIPAdrFld4");
+                edtFld4.Text = "ab";
+                typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(edtFld4, new object[] { new KeyEventArgs(Keys.Back) });
+                ses.Find<RadioButton>("rbtnLocal").Checked = true;
+                Assert.Equal("127.0.0.1", ses.Find<Label>("lblIPAdress").Text);
+                ses.Find<RadioButton>("rbtnOtherHost").Checked = true;
+                Assert.Equal("127.0.0.0", ses.Find<Label>("lblIPAdress").Text);
             }
         }
 
