@@ -1386,7 +1386,7 @@ namespace Client_w_Stress
         /// Lets other code rerun the store/show step. The handler reads only rbtnLocal.Checked, so
         /// the sender and the null args are not used.
         /// </summary>
-        public void rbtnLocal_InvokeCheckedChanged() { EventArgs e = null; rbtnLocal_CheckedChanged(rbtnOtherHost, e); }
+        public void rbtnLocal_InvokeCheckedChanged() { rbtnLocal_CheckedChanged(rbtnOtherHost, null); }
 
         private void chkSquare_CheckedChanged(object sender, EventArgs e)
         {
@@ -1398,9 +1398,7 @@ namespace Client_w_Stress
             if (chkSquare.Checked)
             {
                 sedtPixY.Enabled = false;
-                decimal sedtPixXValue;
-                sedtPixXValue = sedtPixX.Value;
-                sedtPixY.Value = sedtPixXValue;
+                sedtPixY.Value = sedtPixX.Value;
             }
             else
             {
@@ -1418,9 +1416,7 @@ namespace Client_w_Stress
             // Keeps Y equal to X on every X change, but only in square mode.
             if (chkSquare.Checked)
             {
-                decimal sedtPixXValue;
-                sedtPixXValue = sedtPixX.Value;
-                sedtPixY.Value = sedtPixXValue;
+                sedtPixY.Value = sedtPixX.Value;
             }
         }//sedtPixX_ValueChanged
 
