@@ -1650,13 +1650,13 @@ namespace Client_w_Stress
 
             // "???" is the designer's initial text, so the state before any server reply also
             // counts as unknown.
-            bool bStageUnknown = (   (edtState.Text == strSPT_RI_STATUS_UNKNOWN) || (edtState.Text == "???" /*in GUI*/) );
+            bool bStateUnknown = (   (edtState.Text == strSPT_RI_STATUS_UNKNOWN) || (edtState.Text == "???" /*in GUI*/) );
             bool bRIIsIdle = (edtState.Text == strSPT_RI_STATUS_IDLE);
 
             // Unknown state stops polling, disables both measurement buttons and leaves only
             // reconnect. Idle polls every 750 ms. Anything else, such as running or terminating,
             // polls every 330 ms and locks the connect button.
-            if (bStageUnknown)
+            if (bStateUnknown)
             {
                 tmrStatusPoll.Enabled = false;
                 btnStartMeas.Enabled = false;
@@ -1695,7 +1695,7 @@ namespace Client_w_Stress
 
             // Turns polling back on for every known state, after the branch above has set its
             // interval.
-            tmrStatusPoll.Enabled = !bStageUnknown;
+            tmrStatusPoll.Enabled = !bStateUnknown;
 
         }//edtState_TextChanged
 
@@ -1760,7 +1760,7 @@ namespace Client_w_Stress
 
 
 
-        // Synchronisation of slave-resources with nyse-timer during measurment :
+        // Synchronisation of slave-resources with tmrSynchronize during measurment :
 
         // Server-Version
         public bool bSyncServerVersion = false; 
