@@ -1461,7 +1461,7 @@ namespace Client_w_Stress
         /// fields and the label. A field that holds no number from 0 to 255 (text pasted through the
         /// context menu) is stored as 0.
         /// </summary>
-        private protected void rbtnLocal_CheckedChanged(object sender, EventArgs e)
+        private void rbtnLocal_CheckedChanged(object sender, EventArgs e)
         {
             bool bLocal = rbtnLocal.Checked;
 
